@@ -15,7 +15,10 @@ public class FMCOLOR_DemoScreenshot : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        
+        if (Input.GetKeyDown(KeyCode.F12))
+        {
+            SaveScreenshot();
+        }
     }
 
     /// <summary>

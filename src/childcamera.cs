@@ -24,7 +24,7 @@ public class childcamera : MonoBehaviour
             LockCursor(true);
             ULRotation();
         }
-        else
+        else if (!Input.GetMouseButton(1))
         {
             LockCursor(false);
         }
