@@ -152,7 +152,7 @@ public class JobTests
         Open(3);
         Scenes.Click(973, 328);
         Near(new Vector3(5, 0, 2), Where("Step Player"));
-        Scenes.Click(300, 725);
+        Scenes.Click(700, 300);
         Near(new Vector3(5, 0, 2), Where("Step Player"));
     }
 
