@@ -44,7 +44,7 @@ namespace UnityEngine.SceneManagement
                 Open(n);
         }
 
-        internal static IEnumerable<T> Active<T>() => objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<T>()).ToList();
+        internal static List<T> Active<T>() => objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<T>()).ToList();
     }
 }
 

@@ -59,7 +59,7 @@ public class GameObject : Object
 
     public T AddComponent<T>() where T : Component, new() => (T)Add(new T());
     public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
-    internal IEnumerable<T> GetComponents<T>() => components.OfType<T>().ToList();
+    internal IEnumerable<T> GetComponents<T>() => components.OfType<T>();
     public void SetActive(bool value) => activeSelf = value;
     public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
     public static GameObject FindWithTag(string tag) => SceneManager.objects.FirstOrDefault(o => o.activeInHierarchy && o.tag == tag);
@@ -132,7 +132,7 @@ public static class PlayerLoop
 {
     public static void Frame()
     {
-        var live = SceneManager.Active<MonoBehaviour>().ToList();
+        var live = SceneManager.Active<MonoBehaviour>();
         foreach (var b in live.Where(b => !b.started))
         {
             b.started = true;
