@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
@@ -40,7 +41,7 @@ public class cameramove : MonoBehaviour
         s = s.Replace("(", "").Replace(")", "");
         var es = s.Split(',');
 
-        return new Vector3(float.Parse(es[0]), float.Parse(es[1]), float.Parse(es[2]));
+        return new Vector3(float.Parse(es[0], CultureInfo.InvariantCulture), float.Parse(es[1], CultureInfo.InvariantCulture), float.Parse(es[2], CultureInfo.InvariantCulture));
     }
     private void FixedUpdate()
     {

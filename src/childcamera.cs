@@ -12,8 +12,8 @@ public class childcamera : MonoBehaviour
     void Start()
     {
         childCamera = GetComponent<Camera>();
-        m_deltX = childCamera.transform.rotation.eulerAngles.x;
-        m_deltY = childCamera.transform.rotation.eulerAngles.y;
+        m_deltX = childCamera.transform.rotation.eulerAngles.y;
+        m_deltY = childCamera.transform.rotation.eulerAngles.x;
     }
     void Update()
     {

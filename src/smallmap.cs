@@ -20,7 +20,7 @@ public class smallmap : MonoBehaviour, IPointerClickHandler
         get
         {
             if (_instance == null)
-                _instance = new smallmap();
+                _instance = FindObjectOfType<smallmap>();
             return _instance;
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -114,6 +115,11 @@ public class JobTests
         Input.Release(KeyCode.Mouse0);
         PlayerLoop.Frame();
         Assert.True(Cursor.visible);
+        SceneManager.Open(1);
+        Find("Eye").transform.rotation = Quaternion.Euler(10, 30, 0);
+        Input.Press(KeyCode.Mouse0);
+        PlayerLoop.Frame();
+        Near(new Vector3(5, 30, 0), Find("Eye").transform.rotation.eulerAngles);
     }
 
     [Fact]
@@ -240,6 +246,16 @@ public class JobTests
     {
         Near(new Vector3(1, 2.5f, -3), cameramove.Parse("(1.0, 2.5, -3.0)"));
         Assert.Throws<IndexOutOfRangeException>(() => cameramove.Parse("(1.0, 2.5)"));
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            Near(new Vector3(1, 2.5f, -3), cameramove.Parse("(1.0, 2.5, -3.0)"));
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 
     [Fact]

@@ -10,6 +10,7 @@ namespace UnityEngine;
 public class Object
 {
     public string name;
+    public static T FindObjectOfType<T>() => SceneManager.Active<T>().FirstOrDefault();
 }
 
 public class Component : Object
