@@ -8,29 +8,29 @@ public class ClickMove : MonoBehaviour
 
     float width;
     float height;
-    float goa;
-    float gob;
+    float mapWidth;
+    float mapDepth;
 
-    float mouvx;
-    float mouvy;
+    float ratioX;
+    float ratioY;
 
-    Vector3[] cor = new Vector3[4];
-    Vector3[] gocor= new Vector3[4];
+    Vector3[] corners = new Vector3[4];
+    Vector3[] mapCorners= new Vector3[4];
 
     // Start is called before the first frame update
     void Start()
     {
-        gameObject.GetComponent<RectTransform>().GetWorldCorners(cor);
-        go.GetComponent<RectTransform>().GetWorldCorners(gocor);
-        foreach(Vector3 point in gocor)
+        gameObject.GetComponent<RectTransform>().GetWorldCorners(corners);
+        go.GetComponent<RectTransform>().GetWorldCorners(mapCorners);
+        foreach(Vector3 point in mapCorners)
         {
             print(point);
         }
 
-        goa=gocor[2].x-gocor[0].x;
-        gob=gocor[1].z-gocor[0].z;
-        width=cor[2].x-cor[0].x;
-        height=cor[1].y-cor[0].y;
+        mapWidth=mapCorners[2].x-mapCorners[0].x;
+        mapDepth=mapCorners[1].z-mapCorners[0].z;
+        width=corners[2].x-corners[0].x;
+        height=corners[1].y-corners[0].y;
     }
 
     // Update is called once per frame
@@ -39,11 +39,11 @@ public class ClickMove : MonoBehaviour
         if (Input.GetMouseButtonDown(0))
         {
             //마우스 좌표를 퍼센트로 나타낸 상대적비율
-            mouvx = (Input.mousePosition.x - cor[0].x) / width;
-            mouvy= (Input.mousePosition.y - cor[0].y) / height;
+            ratioX = (Input.mousePosition.x - corners[0].x) / width;
+            ratioY= (Input.mousePosition.y - corners[0].y) / height;
             
             //미니맵 각 꼭짓점 좌표- 본래 맵 각 꼭짓점 좌표
-            player.transform.position = new Vector3(goa*mouvx+gocor[0].x, 13f, gob*mouvy+gocor[0].z);
+            player.transform.position = new Vector3(mapWidth*ratioX+mapCorners[0].x, 13f, mapDepth*ratioY+mapCorners[0].z);
         }
     }
 }

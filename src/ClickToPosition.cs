@@ -10,8 +10,8 @@ public class ClickToPosition : MonoBehaviour
     float y;
     public float scale;
 
-    float mouvx;
-    float mouvy;
+    float moveX;
+    float moveY;
 
     public float screenscale_x;
     public float screenscale_y;
@@ -33,9 +33,9 @@ public class ClickToPosition : MonoBehaviour
             if (x>800*screenscale_x && x <1070*screenscale_x && y>200*screenscale_y && y <410*screenscale_y)
             {
                 pos = player.transform.position;
-                mouvx = ((Input.mousePosition.x-923*screenscale_x) / scale);
-                mouvy = ((Input.mousePosition.y-308*screenscale_y) / scale);
-                player.transform.position = pos +  new Vector3(mouvx , 0f, mouvy);
+                moveX = ((Input.mousePosition.x-923*screenscale_x) / scale);
+                moveY = ((Input.mousePosition.y-308*screenscale_y) / scale);
+                player.transform.position = pos +  new Vector3(moveX , 0f, moveY);
             }
 
         }

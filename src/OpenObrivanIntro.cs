@@ -15,9 +15,9 @@ public class OpenObrivanIntro : MonoBehaviour
     void Update()
     {
         Ray ray=Camera.main.ScreenPointToRay(Input.mousePosition);
-        RaycastHit tempHit;
+        RaycastHit hit;
 
-        if (Input.GetMouseButtonDown(0)&&Physics.Raycast(ray,out tempHit)&&tempHit.collider.gameObject==gameObject)
+        if (Input.GetMouseButtonDown(0)&&Physics.Raycast(ray,out hit)&&hit.collider.gameObject==gameObject)
         {
             Intro.SetActive(true);
         }

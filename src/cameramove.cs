@@ -109,7 +109,7 @@ public class cameramove : MonoBehaviour
     /// <summary>
     /// Wraps only one 360 step before clamping, so 370 clamped to -90..90 gives 10.
     /// </summary>
-    private float ClampAngle(float angle, float minAngle, float maxAgnle)
+    private float ClampAngle(float angle, float minAngle, float maxAngle)
     {
         if (angle <= -360)
         {
@@ -119,7 +119,7 @@ public class cameramove : MonoBehaviour
         {
             angle -= 360;
         }
-        return Mathf.Clamp(angle, minAngle, maxAgnle);
+        return Mathf.Clamp(angle, minAngle, maxAngle);
     }
 
 }

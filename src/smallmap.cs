@@ -6,7 +6,7 @@ public class smallmap : MonoBehaviour, IPointerClickHandler
 {
     Vector3 worldPosition;       //最终坐标 
     Vector3 pointPSInLocal;
-    private Camera[] c;
+    private Camera[] cameras;
     private Transform point;
     private GameObject MainCamera;
     /// <summary>
@@ -30,7 +30,7 @@ public class smallmap : MonoBehaviour, IPointerClickHandler
         point = gameObject.transform.Find("Image");
         pointPSInLocal = new Vector3(0, 0, 0);
         MainCamera = GameObject.FindWithTag("MainCamera");
-        c = Camera.allCameras;
+        cameras = Camera.allCameras;
     }
 
     // Update is called once per frame
@@ -38,12 +38,12 @@ public class smallmap : MonoBehaviour, IPointerClickHandler
     {
         if (isGo)
         {
-            Vector3 forward = new Vector3(worldPosition.x, MainCamera.transform.position.y, worldPosition.z);
-            Vector3 calculate = test(forward);
+            Vector3 target = new Vector3(worldPosition.x, MainCamera.transform.position.y, worldPosition.z);
+            Vector3 clamped = ClampToMap(target);
             // Moves at most 5 units per frame and stops only on exact arrival at the clamped
             // target.
-            MainCamera.transform.position = Vector3.MoveTowards(MainCamera.transform.position, calculate, 5f);
-            if (MainCamera.transform.position == calculate)
+            MainCamera.transform.position = Vector3.MoveTowards(MainCamera.transform.position, clamped, 5f);
+            if (MainCamera.transform.position == clamped)
             {
                 isGo = false;
             }
@@ -52,15 +52,15 @@ public class smallmap : MonoBehaviour, IPointerClickHandler
     public void OnPointerClick(PointerEventData eventData)
     {
         point.position = Input.mousePosition;
-        Vector3 a = point.localPosition;
+        Vector3 local = point.localPosition;
         // Adds 125 to x and y of the marker's local position, so local (0, 0) becomes (125, 125).
-        pointPSInLocal = new Vector3(a.x + 125, a.y + 125, a.z);
+        pointPSInLocal = new Vector3(local.x + 125, local.y + 125, local.z);
         // Needs at least two cameras in Camera.allCameras.
-        worldPosition = c[1].ScreenToWorldPoint(pointPSInLocal);
+        worldPosition = cameras[1].ScreenToWorldPoint(pointPSInLocal);
         isGo = true;
 
     }
-    Vector3 test(Vector3 v)
+    Vector3 ClampToMap(Vector3 v)
     {
         // Keeps the target inside the map bounds on x and z.
         v.x = Mathf.Clamp(v.x, 23.6f, 75.8f);
