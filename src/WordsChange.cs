@@ -32,10 +32,9 @@ public class WordsChange : MonoBehaviour
         {
             //洗牌
 
-            int tmp = Random.Range(1, i);
             // Integer Random.Range excludes its maximum, so this picks 1 to i-1 and never material
             // 0.
-            rend.sharedMaterial = material[tmp];                             
+            rend.sharedMaterial = material[Random.Range(1, i)];                             
             // flag never goes back to 0, so only the first click picks a picture and later clicks
             // do nothing.
             flag = 1;

@@ -67,23 +67,19 @@ public class btn_control_1 : MonoBehaviour
         // has no sprite.
         if (num == 1)
         {
-            Sprite sprite = Resources.Load("museum_a/museum1", typeof(Sprite)) as Sprite;
-            Img.sprite = sprite;
+            Img.sprite = Resources.Load("museum_a/museum1", typeof(Sprite)) as Sprite;
         }
         else if (num == 2)
         {
-            Sprite sprite = Resources.Load("museum_a/museum2", typeof(Sprite)) as Sprite;
-            Img.sprite = sprite;
+            Img.sprite = Resources.Load("museum_a/museum2", typeof(Sprite)) as Sprite;
         }
         else if (num == 3)
         {
-            Sprite sprite = Resources.Load("museum_a/museum3", typeof(Sprite)) as Sprite;
-            Img.sprite = sprite;
+            Img.sprite = Resources.Load("museum_a/museum3", typeof(Sprite)) as Sprite;
         }
         else if (num == 4)
         {
-            Sprite sprite = Resources.Load("museum_a/museum4", typeof(Sprite)) as Sprite;
-            Img.sprite = sprite;
+            Img.sprite = Resources.Load("museum_a/museum4", typeof(Sprite)) as Sprite;
         }
     }
 
