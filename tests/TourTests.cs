@@ -10,13 +10,13 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job of JOBS.md, through the example's scenes, beside the rules that job rests on.
+/// One test for each thing the tour does, through the example's scenes, beside the rules it rests on.
 /// </summary>
-public class JobTests
+public class TourTests
 {
     static readonly string Src = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../src"));
 
-    static JobTests()
+    static TourTests()
     {
         Scenes.Register();
     }
