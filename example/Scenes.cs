@@ -37,7 +37,7 @@ public static class Scenes
     }
 
     /// <summary>
-    /// A UI click on the object at the current pointer, then one frame.
+    /// A UI click on the object at the current pointer, handled in one frame.
     /// </summary>
     public static void UiClick(GameObject target)
     {

@@ -234,6 +234,8 @@ public class TourTests
         Scenes.Click(1560, 540);
         Assert.Equal("(40.0, 5.0, 19.6)", PlayerPrefs.GetString("PlayerLocation"));
         Assert.Equal("Room", SceneManager.GetActiveScene().name);
+        Scenes.UiClick(Find("Up"));
+        Assert.Equal("museum2", Sprite());
         Open(1);
         Near(new Vector3(40, 5, 19.6f), Where("Main Camera"));
         Assert.False(PlayerPrefs.HasKey("PlayerLocation"));

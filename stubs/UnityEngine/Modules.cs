@@ -75,12 +75,18 @@ namespace UnityEngine.EventSystems
 
     public class PointerEventData { }
 
-    /// <summary>Host only: the event system's part of a UI click.</summary>
+    /// <summary>Host only: the event system's part of a UI click, handled in the next frame after its Starts.</summary>
     public static class EventSystem
     {
-        public static void Click(GameObject target)
+        static GameObject clicked;
+
+        public static void Click(GameObject target) => clicked = target;
+
+        internal static void Dispatch()
         {
-            if (target.activeInHierarchy)
+            var target = clicked;
+            clicked = null;
+            if (target != null && target.activeInHierarchy)
                 foreach (var handler in target.GetComponents<IPointerClickHandler>())
                     handler.OnPointerClick(new PointerEventData());
         }

@@ -139,6 +139,7 @@ public static class PlayerLoop
             b.started = true;
             Call(b, "Start");
         }
+        EventSystems.EventSystem.Dispatch();
         foreach (var b in live)
             Call(b, "FixedUpdate");
         foreach (var b in live)
